@@ -1,0 +1,39 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MultiVarPolyNomPrj.Tests
+{
+    public class InstructionTests
+    {
+        const string LoadP1P2 = "load 3x2y-z+5\nsave p1 acc\nload 2x+z\nsave p2 acc\n";
+
+        // Runs an instruction file through the window as Program builds it and returns the list.
+        static string[] Run(string instructions)
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, instructions);
+            using (MainFomr form = new MainFomr())
+            {
+                form.Show();
+                form.Controls["txtFilePath"].Text = path;
+                ((Button)form.Controls["btnDoInstruction"]).PerformClick();
+                File.Delete(path);
+                return ((ListBox)form.Controls["lstResult"]).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            }
+        }
+
+        [Theory]
+        [InlineData("load 3x2y-z+5\nprint acc\nprint p2", "3x2y-1z+5|0")]
+        [InlineData(LoadP1P2 + "add\nprint acc\nsave acc p1\naddin\nprint acc", "2x+3x2y+5|2x+3x2y+5")]
+        [InlineData(LoadP1P2 + "mul\nprint acc\nsave acc p1\nmulin\nprint acc",
+            "10x+6x3y+3x2yz-2xz+5z-1z2|10x+6x3y+3x2yz-2xz+5z-1z2")]
+        [InlineData(LoadP1P2 + "eval x 2\nprint acc\nsave acc p1\nevalin x 2\nprint acc", "12y-1z+5|12y-1z+5")]
+        [InlineData(LoadP1P2 + "foo\nprint q\ndiv\ndivin", "Unknown input format!|Bad Var in input!|Invalid Operation|Invalid Operation")]
+        public void InstructionFileListsItsResults(string instructions, string expected)
+        {
+            Assert.Equal(expected.Split('|'), Run(instructions));
+        }
+    }
+}
