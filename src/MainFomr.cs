@@ -223,6 +223,7 @@ namespace MultiVarPolyNomPrj
             if (Polynomref == P1) P1 = WithAddress;
             if (Polynomref == P2) P2 = WithAddress;
             if (Polynomref == ACC) ACC = WithAddress;
+            if (Polynomref == M) M = WithAddress;
         }
 
         private MutliVariantPolynomial GetVarByName(string p)

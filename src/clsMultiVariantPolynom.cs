@@ -91,10 +91,11 @@ namespace MultiVarPolyNomPrj {
             return returnTermPartial;
         }
         public void InnerMutiply(char ch, double pw) {
-            // When the exponents would cancel, pow is left unchanged rather than set to zero.
+            // When the exponents cancel, pow becomes zero, so the letter drops out as in Mutiply.
             if (ch == ChVar && Math.Abs(pow + pw) >= Constants.EPSILON) {
                 pow = Math.Round((pow + pw), 5);
-            } 
+            } else if (ch == ChVar)
+                pow = 0;
         }
 
         internal bool IsExist() {
@@ -132,14 +133,14 @@ namespace MultiVarPolyNomPrj {
         }
         /// <summary>
         /// Appends to CoefString, so the caller must clear it first, as ReBuildStrings does. A
-        /// coefficient of 1 prints as "+" alone, and a negative one carries its own sign from
-        /// ToString.
+        /// coefficient of 1 prints as "+" alone when letters follow it in termString, and a
+        /// negative one carries its own sign from ToString.
         /// </summary>
         public void BuildCoefString() {
             if (Math.Abs(coef) > Constants.EPSILON) {
                 if (coef > 0)
                     CoefString += "+";
-                if (coef != 1) {
+                if (coef != 1 || termString == "") {
                     CoefString += coef.ToString();
                 }
             }
@@ -153,7 +154,6 @@ namespace MultiVarPolyNomPrj {
             termVarString = "";
             CoefString = "";
             if (Math.Abs(coef) > Constants.EPSILON) {
-                BuildCoefString();
                 for (byte i = 0; i < Constants.varCnt; i++) {
                     if (termPartials[i] != null) {
                         // Only positive powers are printed and listed, so negative and zero
@@ -164,6 +164,7 @@ namespace MultiVarPolyNomPrj {
                         }
                     }
                 }
+                BuildCoefString();
             }
         }
         public string VarsToString() {
@@ -498,6 +499,7 @@ namespace MultiVarPolyNomPrj {
                 PolynomTerm term = p2.terms[i].Clone();
                 // Negating a clone keeps p2 unchanged.
                 term.coef *= -1;
+                term.ReBuildStrings();
                 retPol.AddTerm(term);
             }
             return retPol;

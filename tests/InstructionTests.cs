@@ -31,6 +31,11 @@ namespace MultiVarPolyNomPrj.Tests
             "10x+6x3y+3x2yz-2xz+5z-1z2|10x+6x3y+3x2yz-2xz+5z-1z2")]
         [InlineData(LoadP1P2 + "eval x 2\nprint acc\nsave acc p1\nevalin x 2\nprint acc", "12y-1z+5|12y-1z+5")]
         [InlineData(LoadP1P2 + "foo\nprint q\ndiv\ndivin", "Unknown input format!|Bad Var in input!|Invalid Operation|Invalid Operation")]
+        [InlineData(LoadP1P2 + "sub\nprint acc\nsave acc p1\nsubin\nprint acc", "-2x+3x2y-2z+5|-2x+3x2y-2z+5")]
+        [InlineData("load 3x2y-z+5\nsave p1 acc\nsave m p1\nprint m\nload 2x\nsave p1 m\nprint p1", "3x2y-1z+5|3x2y-1z+5")]
+        [InlineData("load x2+x\nsave p1 acc\ndrv x\nprint acc\ndrvin x\nprint acc", "2x+1|2")]
+        [InlineData("load 6x2y\nsave p1 acc\nload 2x2\nsave p2 acc\ndiv\nprint acc\nload 4x3y2\nsave p2 acc\nload 8x3y2z\ndivin\nprint acc",
+            "3y|2z")]
         public void InstructionFileListsItsResults(string instructions, string expected)
         {
             Assert.Equal(expected.Split('|'), Run(instructions));
