@@ -91,11 +91,10 @@ namespace MultiVarPolyNomPrj {
             return returnTermPartial;
         }
         public void InnerMutiply(char ch, double pw) {
-            // When the exponents cancel, pow becomes zero, so the letter drops out as in Mutiply.
-            if (ch == ChVar && Math.Abs(pow + pw) >= Constants.EPSILON) {
-                pow = Math.Round((pow + pw), 5);
-            } else if (ch == ChVar)
-                pow = 0;
+            // Takes Mutiply's pow, so exponents that cancel give zero and the letter drops out.
+            if (ch == ChVar) {
+                pow = Mutiply(ch, pw).pow;
+            } 
         }
 
         internal bool IsExist() {
