@@ -546,8 +546,7 @@ namespace MultiVarPolyNomPrj {
                 return false;
         }
         /// <summary>
-        /// Sifts the new term up toward the root. At each step it also swaps the moved slot with
-        /// its sibling if the two are out of order.
+        /// Sifts the new term up toward the root.
         /// </summary>
         private bool InsertTerm(PolynomTerm x) {
             if (cntTerm == maxTerm) {
@@ -563,22 +562,7 @@ namespace MultiVarPolyNomPrj {
                         PolynomTerm temp = terms[newC];
                         terms[newC] = terms[newC / 2];
                         terms[newC / 2] = temp;
-                        int saveNewC = newC;
                         newC = newC / 2;
-                        if (saveNewC % 2 == 0) {
-                            if (saveNewC < cntTerm)
-                                if (terms[saveNewC].CompareTo(terms[saveNewC + 1]) > 0) {
-                                    temp = terms[saveNewC];
-                                    terms[saveNewC] = terms[saveNewC + 1];
-                                    terms[saveNewC + 1] = temp;
-                                }
-                        } else
-                            if (saveNewC != 1)
-                                if (terms[saveNewC - 1].CompareTo(terms[saveNewC]) > 0) {
-                                    temp = terms[saveNewC - 1];
-                                    terms[saveNewC - 1] = terms[saveNewC];
-                                    terms[saveNewC] = temp;
-                                }
                     } else
                         break;
                 }
@@ -587,8 +571,9 @@ namespace MultiVarPolyNomPrj {
             }
         }
         /// <summary>
-        /// Removes the term at index by sifting the last element down from that slot into the
-        /// smaller-child path. The removed term is returned in x.
+        /// Removes the term at index by sifting the last element from that slot up toward the root
+        /// while it is smaller than the parent, else down into the smaller-child path. The removed
+        /// term is returned in x.
         /// </summary>
         private bool DeleteTerm(ref PolynomTerm x, int index) {
             if (cntTerm == 0) {
@@ -600,6 +585,10 @@ namespace MultiVarPolyNomPrj {
                 --cntTerm;
                 parent = index;
                 child = index * 2;
+                while (parent > 1 && lastTerm.CompareTo(terms[parent / 2]) < 0) {
+                    terms[parent] = terms[parent / 2];
+                    parent /= 2;
+                }
                 while (child <= cntTerm) {
                     if (child < cntTerm)
                         if (terms[child].CompareTo(terms[child + 1]) > 0)

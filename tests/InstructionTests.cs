@@ -36,6 +36,9 @@ namespace MultiVarPolyNomPrj.Tests
         [InlineData("load x2+x\nsave p1 acc\ndrv x\nprint acc\ndrvin x\nprint acc", "2x+1|2")]
         [InlineData("load 6x2y\nsave p1 acc\nload 2x2\nsave p2 acc\ndiv\nprint acc\nload 4x3y2\nsave p2 acc\nload 8x3y2z\ndivin\nprint acc",
             "3y|2z")]
+        // Terms print in CompareTo order whatever order they were loaded or cancelled in.
+        [InlineData("load x3+x9+x4+x5+x8+x6+x2+x10\nprint acc\nload -x9-x3+x2+x4+x7-x1+x9-x6\nprint acc",
+            "x2+x3+x4+x5+x6+x8+x9+x10|-1x+x2-1x3+x4-1x6+x7")]
         public void InstructionFileListsItsResults(string instructions, string expected)
         {
             Assert.Equal(expected.Split('|'), Run(instructions));
