@@ -76,7 +76,7 @@ namespace MultiVarPolyNomPrj
                 MutliVariantPolynomial destinationPolynom;
                 MutliVariantPolynomial sourcePolynom;
                 // The path comes only from the browse dialog because the text box is read-only.
-                StreamReader srInst = new StreamReader(txtFilePath.Text);
+                using (StreamReader srInst = new StreamReader(txtFilePath.Text))
                 while (!srInst.EndOfStream)
                 {
                     string instruction = srInst.ReadLine();
@@ -84,9 +84,9 @@ namespace MultiVarPolyNomPrj
                     if(instruction != "")
                     {
                         string[] words = instruction.Split(' ');
-                        // Holds the command and at most two arguments. A line with more than three
-                        // words overflows this array and throws.
-                        string[] param = new string[3];
+                        // Holds the command and its arguments; words past the second argument are
+                        // ignored.
+                        string[] param = new string[Math.Max(3, words.Length)];
                         int i = 0 ;
                         for (int j = 0; j < words.Length; j++)
                         {
@@ -124,7 +124,10 @@ namespace MultiVarPolyNomPrj
                                         // Loads into ACC only, replacing its terms. The polynomial
                                         // text must contain no spaces, since spaces split the
                                         // arguments.
-                                        ACC.BuildPolynomFromString(param[1]);
+                                        if (param[1] == null)
+                                            lstResult.Items.Add("Unknown input format!");
+                                        else
+                                            ACC.BuildPolynomFromString(param[1]);
                                         break;
                                     case "sub":
                                         ACC = P1 - P2;
@@ -150,7 +153,9 @@ namespace MultiVarPolyNomPrj
                                     case "drv":
                                         // A variable name is exactly one letter; any longer
                                         // argument makes the instruction silently do nothing.
-                                        if(param[1].Length == 1)
+                                        if (param[1] == null)
+                                            lstResult.Items.Add("Unknown input format!");
+                                        else if(param[1].Length == 1)
                                         {
                                             ACC = P1.Drivate(param[1][0]);
                                         }
@@ -159,7 +164,10 @@ namespace MultiVarPolyNomPrj
                                         // The second argument is parsed with the current culture,
                                         // so the decimal separator depends on the machine's
                                         // settings.
-                                        ACC = P1.Evaluate(param[1][0], Double.Parse(param[2]));
+                                        if (param[2] == null)
+                                            lstResult.Items.Add("Unknown input format!");
+                                        else
+                                            ACC = P1.Evaluate(param[1][0], Double.Parse(param[2]));
                                         break;
                                     case "subin":
                                         // The compound forms use ACC itself as the left operand
@@ -183,13 +191,18 @@ namespace MultiVarPolyNomPrj
                                         }
                                         break;
                                     case "drvin":
-                                        if (param[1].Length == 1)
+                                        if (param[1] == null)
+                                            lstResult.Items.Add("Unknown input format!");
+                                        else if (param[1].Length == 1)
                                         {
                                             ACC = ACC.Drivate(param[1][0]);
                                         }
                                         break;
                                     case "evalin":
-                                        ACC = ACC.Evaluate(param[1][0], Double.Parse(param[2]));
+                                        if (param[2] == null)
+                                            lstResult.Items.Add("Unknown input format!");
+                                        else
+                                            ACC = ACC.Evaluate(param[1][0], Double.Parse(param[2]));
                                         break;
                                     case "print":
                                         destinationPolynom = GetVarByName(param[1]);
@@ -210,7 +223,6 @@ namespace MultiVarPolyNomPrj
                         }
                     }
                 }
-                srInst.Close();
             }
         }
 

@@ -201,7 +201,7 @@ namespace MultiVarPolyNomPrj {
                 else if (i == 0)
                     termVarString = vv.ToString() + termVarString;
                 else
-                    termVarString = termVarString.Substring(0, i + 1) + vv.ToString() + termVarString.Substring(i, termVarString.Length - 1 - i);
+                    termVarString = termVarString.Substring(0, i) + vv.ToString() + termVarString.Substring(i, termVarString.Length - i);
                 if (termPartials[vv - 97] == null)  
                     termPartials[vv - 97] = new TermPartial(p, vv);
                 else
@@ -351,7 +351,7 @@ namespace MultiVarPolyNomPrj {
             if (maxT <= 0)
                 maxT = Constants.MaxTermInPolynom;
             maxTerm = maxT;
-            terms = new PolynomTerm[maxT];
+            terms = new PolynomTerm[maxT + 1];
             cntTerm = 0;
             maxTerm = maxT;
             BuildPolynomFromString(polyStr);

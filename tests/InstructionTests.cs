@@ -25,12 +25,14 @@ namespace MultiVarPolyNomPrj.Tests
         }
 
         [Theory]
-        [InlineData("load 3x2y-z+5\nprint acc\nprint p2", "3x2y-1z+5|0")]
+        [InlineData("load 3x2y-z+5\nprint acc\nprint p2\nload wyzxz\nprint acc", "3x2y-1z+5|0|wxyz2")]
         [InlineData(LoadP1P2 + "add\nprint acc\nsave acc p1\naddin\nprint acc", "2x+3x2y+5|2x+3x2y+5")]
         [InlineData(LoadP1P2 + "mul\nprint acc\nsave acc p1\nmulin\nprint acc",
             "10x+6x3y+3x2yz-2xz+5z-1z2|10x+6x3y+3x2yz-2xz+5z-1z2")]
         [InlineData(LoadP1P2 + "eval x 2\nprint acc\nsave acc p1\nevalin x 2\nprint acc", "12y-1z+5|12y-1z+5")]
-        [InlineData(LoadP1P2 + "foo\nprint q\ndiv\ndivin", "Unknown input format!|Bad Var in input!|Invalid Operation|Invalid Operation")]
+        // A missing argument is reported and words past the second argument are ignored.
+        [InlineData(LoadP1P2 + "foo\nprint q\ndiv\ndivin\ndrv\ndrvin\neval x\nevalin\nload\nprint acc p1 p2",
+            "Unknown input format!|Bad Var in input!|Invalid Operation|Invalid Operation|Unknown input format!|Unknown input format!|Unknown input format!|Unknown input format!|Unknown input format!|2x+z")]
         [InlineData(LoadP1P2 + "sub\nprint acc\nsave acc p1\nsubin\nprint acc", "-2x+3x2y-2z+5|-2x+3x2y-2z+5")]
         [InlineData("load 3x2y-z+5\nsave p1 acc\nsave m p1\nprint m\nload 2x\nsave p1 m\nprint p1", "3x2y-1z+5|3x2y-1z+5")]
         [InlineData("load x2+x\nsave p1 acc\ndrv x\nprint acc\ndrvin x\nprint acc", "2x+1|2")]
